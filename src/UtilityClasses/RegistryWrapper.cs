@@ -150,8 +150,8 @@ namespace UtilityClasses
                             // Any exception the write throws lands in this method's own catch
                             // blocks. With read-write-exception, an access failure therefore
                             // surfaces as a plain Exception carrying the write's message. With a
-                            // null default, SetValue rejects the value and the write swallows
-                            // that, so nothing is stored.
+                            // null default, SetValue rejects the value, so nothing is stored; the
+                            // write swallows that under read-write-default alone.
                             this.MyAppWriteRegistryKey(strBaseLocation, strMode, strAdditionalSubKey, strKeyName, obDefaultKeyValue); // add it to the registry
                         }
                     }
@@ -171,17 +171,16 @@ namespace UtilityClasses
             }
             catch (UnauthorizedAccessException UnauthorizedAccessError)
             {
-                // Only read-write-exception rethrows access errors; read-exception lets them fall
-                // through to return null. A rethrown exception carries only the message, not the
-                // original stack trace or type details.
-                if (strMode == "read-write-exception")
+                // Both exception modes rethrow access errors. A rethrown exception carries only
+                // the message, not the original stack trace or type details.
+                if (strMode == "read-write-exception" || strMode == "read-exception")
                 {
                     throw new UnauthorizedAccessException(UnauthorizedAccessError.Message);
                 }
             }
             catch (SecurityException SecurityError)
             {
-                if (strMode == "read-write-exception")
+                if (strMode == "read-write-exception" || strMode == "read-exception")
                 {
                     throw new SecurityException(SecurityError.Message);
                 }
@@ -314,14 +313,14 @@ namespace UtilityClasses
             {
                 // Access errors are rethrown as plain Exception rather than their original types,
                 // so callers cannot catch them by type.
-                if (strMode == "read-write-exception")
+                if (strMode == "read-write-exception" || strMode == "read-exception")
                 {
                     throw new Exception(UnauthorizedAccessError.Message);
                 }
             }
             catch (SecurityException SecurityError)
             {
-                if (strMode == "read-write-exception")
+                if (strMode == "read-write-exception" || strMode == "read-exception")
                 {
                     throw new Exception(SecurityError.Message);
                 }
@@ -363,6 +362,9 @@ namespace UtilityClasses
         /// </param>
         public void MyAppWriteRegistryKey(string strBaseLocation, string strMode, string strAdditionalSubKey, string strKeyName, object obKeyValue)
         {
+            // Declared before the try so that the finally closes them however the write ends.
+            Microsoft.Win32.RegistryKey objectRegistrySubKey = null;
+            Microsoft.Win32.RegistryKey objectRegistrySubSubKey = null;
             try
             {
                 //Writing the subkey and key
@@ -370,7 +372,7 @@ namespace UtilityClasses
                 Microsoft.Win32.RegistryKey objectRegistryKey = Microsoft.Win32.Registry.CurrentUser;
 
                 // HKEY_CURRENT_USER
-                Microsoft.Win32.RegistryKey objectRegistrySubKey =
+                objectRegistrySubKey =
                     objectRegistryKey.OpenSubKey("Software", true);
 
                 // HKEY_CURRENT_USER.Software
@@ -382,13 +384,13 @@ namespace UtilityClasses
 
                 // Opened writable so SetValue can update an existing key; null means the key does
                 // not exist yet.
-                Microsoft.Win32.RegistryKey objectRegistrySubSubKey = objectRegistrySubKey.OpenSubKey(strAppLocation, true);
+                objectRegistrySubSubKey = objectRegistrySubKey.OpenSubKey(strAppLocation, true);
                 if (objectRegistrySubSubKey == null)
                 {
                     // create it
-                    objectRegistrySubKey.CreateSubKey(strAppLocation);
+                    objectRegistrySubKey.CreateSubKey(strAppLocation).Close();
                     // CreateSubKey creates every missing key along the path, e.g. both AppName and
-                    // AppName\\Video. The key is then reopened writable for SetValue.
+                    // AppName\\Video. Its key is closed and then reopened writable for SetValue.
                     objectRegistrySubSubKey = objectRegistrySubKey.OpenSubKey(strAppLocation, true);
                 }
 
@@ -397,9 +399,9 @@ namespace UtilityClasses
                     // SetValue picks the registry kind from the object type: int is stored as
                     // DWORD, string as String, string[] as MultiString and byte[] as Binary, while
                     // other types are stored as their ToString text. A null value throws
-                    // ArgumentNullException, which ends in the empty general catch in every mode.
+                    // ArgumentNullException, which the general catch rethrows under
+                    // read-write-exception alone.
                     objectRegistrySubSubKey.SetValue(strKeyName, obKeyValue);
-                    objectRegistrySubSubKey.Close();
                 }
                 else
                 {
@@ -407,7 +409,6 @@ namespace UtilityClasses
                 }
 
                 //Closing the key
-                objectRegistrySubKey.Close();
                 objectRegistryKey.Close();
             }
             catch (UnauthorizedAccessException UnauthorizedAccessError)
@@ -440,6 +441,23 @@ namespace UtilityClasses
             }
             catch (Exception)
             {
+                if (strMode == "read-write-exception")
+                {
+                    throw;
+                }
+            }
+            finally
+            {
+                // Closes the keys also when SetValue throws, as it does for a null value.
+                if (objectRegistrySubSubKey != null)
+                {
+                    objectRegistrySubSubKey.Close();
+                }
+
+                if (objectRegistrySubKey != null)
+                {
+                    objectRegistrySubKey.Close();
+                }
             }
         }
 
@@ -474,6 +492,9 @@ namespace UtilityClasses
         /// </returns>
         public bool MyAppWriteRegistryKeyClient(string strBaseLocation, string strMode, string strAdditionalSubKey, string strKeyName, object obKeyValue)
         {
+            // Declared before the try so that the finally closes them however the write ends.
+            Microsoft.Win32.RegistryKey objectRegistrySubKey = null;
+            Microsoft.Win32.RegistryKey objectRegistrySubSubKey = null;
             try
             {
                 //Writing the subkey and key
@@ -481,7 +502,7 @@ namespace UtilityClasses
                 Microsoft.Win32.RegistryKey objectRegistryKey = Microsoft.Win32.Registry.CurrentUser;
 
                 // HKEY_CURRENT_USER
-                Microsoft.Win32.RegistryKey objectRegistrySubKey =
+                objectRegistrySubKey =
                     objectRegistryKey.OpenSubKey("Software", true);
 
                 // HKEY_CURRENT_USER.Software
@@ -491,20 +512,19 @@ namespace UtilityClasses
                     strAppLocation += strAdditionalSubKey;
                 }
 
-                Microsoft.Win32.RegistryKey objectRegistrySubSubKey =
+                objectRegistrySubSubKey =
                     objectRegistrySubKey.OpenSubKey(
                         strAppLocation, true);
                 if (objectRegistrySubSubKey == null)
                 {
                     //create it
-                    objectRegistrySubKey.CreateSubKey(strAppLocation);
+                    objectRegistrySubKey.CreateSubKey(strAppLocation).Close();
                     objectRegistrySubSubKey = objectRegistrySubKey.OpenSubKey(strAppLocation, true);
                 }
 
                 if (objectRegistrySubSubKey != null)
                 {
                     objectRegistrySubSubKey.SetValue(strKeyName, obKeyValue);
-                    objectRegistrySubSubKey.Close();
                 }
                 else
                 {
@@ -514,14 +534,12 @@ namespace UtilityClasses
                 }
 
                 //Closing the key
-                objectRegistrySubKey.Close();
                 objectRegistryKey.Close();
             }
             catch (UnauthorizedAccessException UnauthorizedAccessError)
             {
-                // Under write-only and read-write-default, access errors leave this catch and
-                // reach return true, so a true result also covers a swallowed access error. Only
-                // other failures return false.
+                // Under write-only and read-write-default, access errors return false; under
+                // read-write-exception they are thrown.
                 string strMessage = "Unauthorized Registry Access -- some settings may not have been saved -- log in as Administrator and retry";
                 strMessage += " -- ";
                 strMessage += strBaseLocation;
@@ -531,6 +549,8 @@ namespace UtilityClasses
                 {
                     throw new Exception(strMessage);
                 }
+
+                return false;
             }
             catch (SecurityException SecurityError)
             {
@@ -543,12 +563,27 @@ namespace UtilityClasses
                 {
                     throw new Exception(strMessage);
                 }
+
+                return false;
             }
             catch (Exception)
             {
                 // Covers a null value and the failed-open case above. These never throw in any
                 // mode.
                 return false;
+            }
+            finally
+            {
+                // Closes the keys also when SetValue throws, as it does for a null value.
+                if (objectRegistrySubSubKey != null)
+                {
+                    objectRegistrySubSubKey.Close();
+                }
+
+                if (objectRegistrySubKey != null)
+                {
+                    objectRegistrySubKey.Close();
+                }
             }
 
             return true; //successful completion

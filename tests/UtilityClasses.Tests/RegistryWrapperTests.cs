@@ -97,13 +97,15 @@ namespace UtilityClasses.Tests
         }
 
         /// <summary>
-        /// A null value is not stored: the Client write answers false, the other swallows the failure.
+        /// A null value is not stored: the Client write answers false, the other throws under
+        /// read-write-exception alone.
         /// </summary>
         [Fact]
-        public void NullValueIsNotStoredAndTheClientWriteAnswersFalse()
+        public void NullValueIsNotStoredAndTheFailureIsReported()
         {
             Assert.False(this.m_registryWrapper.MyAppWriteRegistryKeyClient("Location", "read-write-exception", "Video", "UpdatesLocation", null));
-            this.m_registryWrapper.MyAppWriteRegistryKey("Location", "read-write-exception", "Video", "UpdatesLocation", null);
+            this.m_registryWrapper.MyAppWriteRegistryKey("Location", "read-write-default", "Video", "UpdatesLocation", null);
+            Assert.ThrowsAny<ArgumentException>(() => this.m_registryWrapper.MyAppWriteRegistryKey("Location", "read-write-exception", "Video", "UpdatesLocation", null));
 
             Assert.Null(this.ReadStored("Video", "UpdatesLocation"));
         }
